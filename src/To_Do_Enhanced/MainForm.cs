@@ -376,17 +376,18 @@ namespace To_Do_Enhanced
 
         /// <summary>
         /// This function choose the first indexed file with
-        /// string value (given from textbox) presences within
+        /// string value (given from the task) presences within
         /// its name, and then starts it as a real process.
         /// </summary>
-        private void UpdateBootIndex()
+        /// <param name="task">The "run NAME" command, typed or loaded from a file</param>
+        private void UpdateBootIndex(string task)
         {
             //This does 2 things:
             //  Splits text, for later stripping
             //  Takes the specified file name text, and converts
             //      it to be lower case, so we can accomplish a string search
             //      while ignoring the case of the file paths.
-            string[] textCommands = txtInput.Text.Split(' ');
+            string[] textCommands = task.Split(' ');
             if (textCommands.Length < 2)
             {
                 return;
@@ -960,7 +961,11 @@ namespace To_Do_Enhanced
             {
                 e.SuppressKeyPress = true;//we don't want a newline anyway
                 AddTask(txtInput.Text);
-                txtInput.Clear();//get ready for a new task.                
+                // A "run" command clears the box itself, and only when a file was started.
+                if (!txtInput.Text.StartsWith("run"))
+                {
+                    txtInput.Clear();//get ready for a new task.
+                }
             }
         }//TXTINPUT_KEYDOWN
 
@@ -974,7 +979,7 @@ namespace To_Do_Enhanced
             //it's worth noting that we also have this shortcut listed in our documentation.
             if (task.Length >= 3 && task.Substring(0, 3) == "run")// let's start a thread
             {
-                UpdateBootIndex();
+                UpdateBootIndex(task);
             }
             //nothing is added if empty. We don't want a 
             //lot of unnecesssary text.

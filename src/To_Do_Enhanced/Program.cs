@@ -1,11 +1,12 @@
 using System;
 using System.Windows.Forms;
 
-namespace ToDoEnhanced
+namespace To_Do_Enhanced
 {
-    class Program
+    static class Program
     {
         /// <summary>
+        /// The main entry point for the application.
         /// Windows Forms requires a single-threaded apartment on the UI thread for the clipboard,
         /// the file dialogs and the notify icon this program uses.
         /// </summary>
@@ -16,6 +17,8 @@ namespace ToDoEnhanced
             // created, which is why they come before the form is constructed.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Blocks until MainForm closes; the two calls above must run before any window is
+            // created.
             Application.Run(new MainForm());
         }
     }
