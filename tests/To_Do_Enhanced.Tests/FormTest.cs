@@ -39,6 +39,7 @@ namespace To_Do_Enhanced.Tests
 
         protected readonly string Dir = Path.Combine(Root, Guid.NewGuid().ToString("N"));
         protected MainForm Form;
+        readonly System.Collections.Generic.List<IDisposable> _answers = new System.Collections.Generic.List<IDisposable>();
 
         protected FormTest()
         {
@@ -49,6 +50,7 @@ namespace To_Do_Enhanced.Tests
 
         public void Dispose()
         {
+            _answers.ForEach(timer => timer.Dispose());
             if (Form != null)
             {
                 Form.Dispose();
@@ -129,9 +131,10 @@ namespace To_Do_Enhanced.Tests
         /// Runs the action on the next modal dialog or message box, from a timer, then closes it if
         /// the action did not. The test asserts afterwards, so that a failure cannot leave it open.
         /// </summary>
-        protected static void Answer(Action<Form> action)
+        protected void Answer(Action<Form> action)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            _answers.Add(timer);
             timer.Tick += delegate
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);

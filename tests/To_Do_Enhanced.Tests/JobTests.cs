@@ -317,10 +317,13 @@ namespace To_Do_Enhanced.Tests
             Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Resources.DocumentationName)));
             Script(Resources.DocumentationName);
             Start();
+            string error = null;
+            Answer(box => error = MessageText(box));
 
             Menu("View Documentation");
 
             Assert.True(Ran());
+            Assert.Null(error);
         }
 
         [Fact]
