@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
@@ -39,7 +40,7 @@ namespace To_Do_Enhanced.Tests
 
         protected readonly string Dir = Path.Combine(Root, Guid.NewGuid().ToString("N"));
         protected MainForm Form;
-        readonly System.Collections.Generic.List<IDisposable> _answers = new System.Collections.Generic.List<IDisposable>();
+        readonly List<IDisposable> _answers = new List<IDisposable>();
 
         protected FormTest()
         {
@@ -171,7 +172,7 @@ namespace To_Do_Enhanced.Tests
             controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
         }
 
-        static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        static IEnumerable<Control> Descendants(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
