@@ -1145,8 +1145,9 @@ namespace To_Do_Enhanced
                             // instead of being added.
                             if (!currentLine.Trim().Length.Equals(0))
                             {
-                                // Each added line triggers a ReShape and a settings copy.
-                                AddTask(currentLine);
+                                // The bullet that Save Items To File wrote is stripped so AddTask does
+                                // not add a second one. Each added line triggers a ReShape and a settings copy.
+                                AddTask(currentLine.TrimStart(new char[] { _BULLET_CHAR }));
                             }
                         }
 

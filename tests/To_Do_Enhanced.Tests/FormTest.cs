@@ -33,9 +33,10 @@ namespace To_Do_Enhanced.Tests
             Directory.CreateDirectory(Root);
             // Mono keeps user.config under XDG_DATA_HOME, so the program's own save at exit stays here.
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Root);
-            // Mono's SoundPlayer waits for ever where ALSA has no device; ALSA's null device takes the click.
-            File.WriteAllText(Path.Combine(Root, "alsa.conf"), "pcm.!default { type null }\n");
-            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", Path.Combine(Root, "alsa.conf"));
+            // Mono's SoundPlayer waits for ever where ALSA has no device; stubs/asound.conf, copied
+            // beside the tests, gives ALSA its null device for the click.
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH",
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "asound.conf"));
         }
 
         protected readonly string Dir = Path.Combine(Root, Guid.NewGuid().ToString("N"));

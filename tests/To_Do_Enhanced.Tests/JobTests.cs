@@ -251,11 +251,11 @@ namespace To_Do_Enhanced.Tests
         }
 
         [Fact]
-        public void LoadItemsFromList_AddsEachLineAsTypedAndRunsRunLines()
+        public void LoadItemsFromList_AddsEachLineWithOneBulletAndRunsRunLines()
         {
             File.WriteAllLines("BootIndex.DAT", new[] { Script("tools/MarkerTool.sh") });
             string path = Path.Combine(Dir, "tasks.txt");
-            File.WriteAllLines(path, new[] { "buy milk", "", "   ", "run marker", "call mum" });
+            File.WriteAllLines(path, new[] { "•buy milk", "", "   ", "run marker", "call mum" });
             Start("•a");
             Answer(dialog => Choose(dialog, path));
 
