@@ -422,9 +422,9 @@ namespace ToDoEnhanced
             }
         }
 
-        private void UpdateBootIndex()
+        private void UpdateBootIndex(String task)
         {
-            String[] boot           = txtInput.Text.Split(' ');   // boot[0] holds "run" and boot[1] holds requested file name.
+            String[] boot           = task.Split(' ');   // boot[0] holds "run" and boot[1] holds requested file name.
             // A line like "run" with no file name returns without doing anything. Only the second
             // word is used, so "run my file" searches for "my".
             if (boot.Length < 2) return;
@@ -476,11 +476,11 @@ namespace ToDoEnhanced
 
             if (e.KeyCode.Equals(Keys.Delete))
             {
-                // Removing SelectedItem each time removes one selected item per pass, until none
-                // are selected.
+                // Removing the selected index each time removes one selected item per pass, until
+                // none are selected; an equal item that is not selected stays.
                 while (listTasks.SelectedItems.Count > 0)
                 {
-                    listTasks.Items.Remove(listTasks.SelectedItem);
+                    listTasks.Items.RemoveAt(listTasks.SelectedIndex);
                 }
 
                 // The order matters here. The placeholder may be added first, then the layout is
@@ -508,7 +508,7 @@ namespace ToDoEnhanced
                             // Suppressing the key press stops the T from also being typed into the
                             // text box, because KeyPreview routes the keys through the form.
                             e.SuppressKeyPress = true;
-                            listTasks.Items.Add(Properties.Settings.Default.ItemPrefix + DateTime.Now.ToString());
+                            listTasks.Items.Add((Properties.Settings.Default.ItemPrefix != '\0' ? Properties.Settings.Default.ItemPrefix.ToString() : String.Empty) + DateTime.Now.ToString());
                             ReShape();
                             return;
                         }
@@ -774,23 +774,21 @@ namespace ToDoEnhanced
         {
             // Remove the prefix from the selected item
             String SelectedURL = listTasks.SelectedItem.ToString();
-            // The first character is dropped on the assumption that it is the prefix. An empty
-            // item makes this line throw.
-            SelectedURL = SelectedURL.Substring(1);
+            // A leading prefix is stripped; a null prefix means the item has none.
+            SelectedURL = SelectedURL.TrimStart(Properties.Settings.Default.ItemPrefix);
 
             // Checking for the presence of possible URLs in the string.
 
-            String URLRegExPattern = @"www.|.com|.ca|.org|.net|.gov|ftp://";
+            String URLRegExPattern = @"www\.|\.com|\.ca|\.org|\.net|\.gov|ftp://";
 
-            // The dots in this pattern are regex wildcards, and the pattern is not anchored. Any
-            // text containing "com", "org", "net", "gov" or "ca" after some character counts as a
-            // URL.
+            // The pattern is not anchored: any text containing "www." or ".com", ".org", ".net",
+            // ".gov", ".ca" or "ftp://" counts as a URL.
             if (Regex.IsMatch(SelectedURL, URLRegExPattern, RegexOptions.IgnoreCase))
             {
                 // If the item does not contain the proper suffix for the URL, add it.
 
                 String URLprefix = "http://";
-                if (SelectedURL.Contains("http://")) { URLprefix = String.Empty; } // Contains prefix, so set blank string url
+                if (SelectedURL.Contains("://")) { URLprefix = String.Empty; } // Contains a scheme, so set blank string url
                 String URL = URLprefix + SelectedURL;
 
                 try { System.Diagnostics.Process.Start(URL); }
@@ -862,12 +860,11 @@ namespace ToDoEnhanced
                 return;
             }
 
-            // The check is case-sensitive and applies to any task starting with "run", such as
-            // "running". UpdateBootIndex reads txtInput rather than the task argument, so for
-            // lines loaded from a file it searches whatever is currently in the box.
-            if (task.Length >= 3 && task.Substring(0, 3).Equals("run"))
+            // The check is case-sensitive and applies to a task whose first word is "run", typed
+            // or loaded from a file.
+            if (task.Split(' ')[0].Equals("run"))
             {
-                UpdateBootIndex();
+                UpdateBootIndex(task);
                 return;
             }
 

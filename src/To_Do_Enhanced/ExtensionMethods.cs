@@ -32,8 +32,8 @@ namespace To_Do_Enhanced
         }
         public static void DockBottomRight(this Form form)
         {
-            int x = SystemInformation.PrimaryMonitorSize.Width - form.Width;
-            // The working area height keeps the window above the taskbar on the primary screen.
+            int x = Screen.PrimaryScreen.WorkingArea.Width - form.Width;
+            // The working area keeps the window clear of the taskbar on the primary screen.
             int y = Screen.PrimaryScreen.WorkingArea.Height - form.Height;
             form.Location = new Point(x,y);
         }

@@ -269,8 +269,9 @@ namespace To_Do_Enhanced
                     //to fill out entire area for text submission
                     txtInput.Width = listTasks.Width =
                         this.Width - doublePadding;
-                    txtInput.Top = listTasks.Height +
-                        doublePadding;
+                    txtInput.Top = listTasks.Height
+                        + Properties.Settings.Default.ControlSpacing
+                        + desktopPadding;
                     //pass down anchoring info for both controls
                     AnchorControlsTopMost();
                     //////ANCHOR BEFORE MAXIMIZING!!!
@@ -761,12 +762,13 @@ namespace To_Do_Enhanced
                 try
                 {
                     // Removal repeats until nothing is selected, because removing one item changes
-                    // the selection. Any exception stops the loop silently.
+                    // the selection. The item goes by its index, so an equal item that is not
+                    // selected stays. Any exception stops the loop silently.
                     while (listTasks.SelectedItems.Count > 0)
                     {
                         if (listTasks.SelectedItem != null)
                         {
-                            listTasks.Items.Remove(listTasks.SelectedItem);
+                            listTasks.Items.RemoveAt(listTasks.SelectedIndex);
                         }
                     }
                 }
@@ -789,10 +791,10 @@ namespace To_Do_Enhanced
                     text.AppendLine(item);
                 }
                 string temp = text.ToString();
-                // Only trailing '\n' characters are trimmed. Because TrimStart applies to the
+                // The trailing line break is trimmed. Because TrimStart applies to the
                 // whole text, only the bullet at the very start is removed; bullets on later lines
                 // stay.
-                temp = temp.TrimEnd(new char[] { '\n' });
+                temp = temp.TrimEnd(new char[] { '\r', '\n' });
                 string format = temp.TrimStart(new char[] { _BULLET_CHAR });
                 Clipboard.SetText(format);
             }//copy items
@@ -831,17 +833,17 @@ namespace To_Do_Enhanced
         {
             try
             { //pressing ctrl still prevents us from inserting noneditable text because of this line:
-                // The first character is dropped on the assumption that it is the bullet. With no
-                // selection, or an empty item, this throws and the catch ignores the double-click.
-                string commands = listTasks.SelectedItem.ToString().Substring(1);
-                string excludedText = "www.|.com|.ca|.org|.net|.gov|ftp://";
+                // A leading bullet is stripped. With no selection this throws and the catch
+                // ignores the double-click.
+                string commands = listTasks.SelectedItem.ToString().TrimStart(new char[] { _BULLET_CHAR });
+                string excludedText = @"www\.|\.com|\.ca|\.org|\.net|\.gov|ftp://";
 
                 if (System.Text.RegularExpressions.Regex.IsMatch(
                     commands, excludedText, System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                 {
                     string httpMaybe = "http://";
-                    //if it doesn't already contain http:// slip it in
-                    if (commands.Contains("http://"))
+                    //if it doesn't already contain a scheme (http://, https://, ftp://) slip it in
+                    if (commands.Contains("://"))
                     {
                         httpMaybe = "";
                     }
@@ -962,7 +964,7 @@ namespace To_Do_Enhanced
                 e.SuppressKeyPress = true;//we don't want a newline anyway
                 AddTask(txtInput.Text);
                 // A "run" command clears the box itself, and only when a file was started.
-                if (!txtInput.Text.StartsWith("run"))
+                if (txtInput.Text.Split(' ')[0] != "run")
                 {
                     txtInput.Clear();//get ready for a new task.
                 }
@@ -974,10 +976,10 @@ namespace To_Do_Enhanced
         /// </summary>
         private void AddTask(string task)
         {
-            //a task starting with "run" launches a file from the boot index
+            //a task whose first word is "run" launches a file from the boot index
             //instead of being added to the list.
             //it's worth noting that we also have this shortcut listed in our documentation.
-            if (task.Length >= 3 && task.Substring(0, 3) == "run")// let's start a thread
+            if (task.Split(' ')[0] == "run")// let's start a thread
             {
                 UpdateBootIndex(task);
             }
@@ -1141,7 +1143,7 @@ namespace To_Do_Enhanced
                         while ((currentLine = reader.ReadLine()) != null)
                         {
                             // Blank or whitespace-only lines are skipped. Every other line goes
-                            // through AddTask, so a line starting with "run" launches a file
+                            // through AddTask, so a line whose first word is "run" launches a file
                             // instead of being added.
                             if (!currentLine.Trim().Length.Equals(0))
                             {

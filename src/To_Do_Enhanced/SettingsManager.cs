@@ -102,6 +102,7 @@ namespace To_Do_Enhanced
                 {
                     Properties.Settings.Default.MinimumWidth = value;
                 }
+                _frmMain.ReShape();
             }
         }
 

@@ -23,7 +23,7 @@ namespace To_Do_Enhanced.Tests
             Assert.Equal(Settings.Default.FontColor, Box.ForeColor);
             Assert.Equal(Settings.Default.ListBoxFont.Size, List.Font.Size);
             Assert.Equal(Settings.Default.AutoFadeDelay, Form.FadeOutDelay);
-            Assert.Equal(SystemInformation.PrimaryMonitorSize.Width, Form.Right);
+            Assert.Equal(Screen.PrimaryScreen.WorkingArea.Width, Form.Right);
             Assert.Equal(Screen.PrimaryScreen.WorkingArea.Height, Form.Bottom);
             Assert.True(Pump(() => Form.Opacity == 1));
         }
@@ -51,6 +51,10 @@ namespace To_Do_Enhanced.Tests
             File.WriteAllLines("BootIndex.DAT", new[] { Path.Combine(Dir, "tools/other.sh"), tool, tool + "2" });
             Start();
 
+            // Only the first word "run" makes a command; another word that begins with it is a task.
+            Type("running marker");
+            Assert.Equal(new[] { "•running marker" }, Items);
+            Assert.Equal("", Box.Text);
             Type("run");
             Assert.Equal("run", Box.Text);
             Type("run nothing-like-it");
@@ -59,7 +63,7 @@ namespace To_Do_Enhanced.Tests
 
             Assert.True(Ran());
             Assert.Equal("", Box.Text);
-            Assert.Empty(Items);
+            Assert.Single(Items);
         }
 
         [Fact]
@@ -93,12 +97,13 @@ namespace To_Do_Enhanced.Tests
         public void Delete_RemovesSelectedItemsThenShowsTheNoItemsMessage()
         {
             Settings.Default.NoTextMsg = "Nothing to do";
-            Start("•a", "•b", "•c");
+            Start("•a", "•b", "•a");
 
             // Mono's ListBox does not shift the other selections when an item goes, so one at a time.
-            Select(1);
+            // The selected item goes, not an equal one before it.
+            Select(2);
             Key(List, Keys.Delete);
-            Assert.Equal(new[] { "•a", "•c" }, Items);
+            Assert.Equal(new[] { "•a", "•b" }, Items);
             Assert.Equal(Items, Settings.Default.ListItems.Cast<string>());
 
             Select(0);
@@ -134,7 +139,7 @@ namespace To_Do_Enhanced.Tests
             Assert.Equal(new Point(0, area.Height - Form.Height), Form.Location);
             Assert.Equal(2, Settings.Default.FormCornerIndex);
             Key(Form, Keys.Control | Keys.D4);
-            Assert.Equal(SystemInformation.PrimaryMonitorSize.Width, Form.Right);
+            Assert.Equal(area.Width, Form.Right);
             Assert.Equal(3, Settings.Default.FormCornerIndex);
         }
 

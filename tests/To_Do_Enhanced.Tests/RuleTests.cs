@@ -75,15 +75,20 @@ namespace To_Do_Enhanced.Tests
         }
 
         [Fact]
-        public void AddTask_TrimsAndLeavesOutTheBulletWhenInsertBulletsIsOff()
+        public void InsertBulletsOff_AddsTrimmedTasksWithoutABulletAndOpensTheirLinksWhole()
         {
             Settings.Default.InsertBullets = false;
+            Script("http:/www.todo-test.org");
             Start();
 
             Type("  plain task  ");
-
             Assert.Equal(new[] { "plain task" }, Items);
             Assert.True(List.Visible);
+
+            Type("www.todo-test.org");
+            Select(1);
+            DoubleClick();
+            Assert.True(Ran());
         }
 
         [Fact]
@@ -99,10 +104,12 @@ namespace To_Do_Enhanced.Tests
         }
 
         [Fact]
-        public void DoubleClick_KeepsAnHttpLinkAsItIsAndStartsNothingForPlainText()
+        public void DoubleClick_KeepsALinksOwnSchemeAndStartsNothingForPlainText()
         {
-            Script("http:/www.todo-test.org");
-            Start("•plain text", "•http://www.todo-test.org");
+            // Plain text that holds "ca" or "net" after a letter is no link.
+            Script("http:/recall");
+            Script("https:/www.todo-test.org");
+            Start("•recall", "•https://www.todo-test.org");
 
             Select(0);
             DoubleClick();
@@ -161,7 +168,7 @@ namespace To_Do_Enhanced.Tests
                 form.DockBottomLeft();
                 Assert.Equal(new Point(0, area.Height - form.Height), form.Location);
                 form.DockBottomRight();
-                Assert.Equal(new Point(SystemInformation.PrimaryMonitorSize.Width - form.Width, area.Height - form.Height), form.Location);
+                Assert.Equal(new Point(area.Width - form.Width, area.Height - form.Height), form.Location);
                 form.DockTopLeft();
                 Assert.Equal(Point.Empty, form.Location);
 
