@@ -17,18 +17,16 @@ namespace To_Do_Enhanced
         {
             // Grows each side by the border. For example, a control at (10,20) sized 100x50 with
             // border 2 gives (8,18) sized 104x54.
-            int with = control.Size.Width + (borderThickness * 2);
+            int width = control.Size.Width + (borderThickness * 2);
             int height = control.Size.Height + (borderThickness * 2);
-            Size size = new Size(with, height);
+            Size size = new Size(width, height);
 
             int left = control.Location.X - borderThickness;
             int top = control.Location.Y - borderThickness;
 
             Point startPt = new Point(left, top);
-            
-            Rectangle rect = new Rectangle(startPt, size);
 
-            return rect;
+            return new Rectangle(startPt, size);
         }
         public static void DockBottomRight(this Form form)
         {

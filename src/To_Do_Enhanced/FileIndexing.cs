@@ -39,24 +39,24 @@ namespace To_Do_Enhanced
                 DirectoryInfo root = new DirectoryInfo(prolocation);
                 // Program Files is walked recursively. For a 32-bit process on a 64-bit system
                 // this path points to the x86 folder.
-                IndexAllBottableFiles(root, false);
+                IndexAllBootableFiles(root, false);
                 #endregion
 
                 #region System32 Folder Index (Non-Recursive)
 
                 String sysLocation = Environment.GetFolderPath(Environment.SpecialFolder.System);
-                DirectoryInfo root0 = new DirectoryInfo(sysLocation);
+                DirectoryInfo sysRoot = new DirectoryInfo(sysLocation);
                 // Only the top level of the system folder is read, because a recursive walk there
                 // would be very large.
-                IndexAllBottableFiles(root0, true); //Index Non-recursively
+                IndexAllBootableFiles(sysRoot, true); //Index Non-recursively
                 #endregion
 
                 #region WINDOWS Parent Folder Index (Non-Recursive)
                 // This removes the last path segment and keeps a trailing backslash. For example,
                 // C:\Windows\System32 becomes C:\Windows\.
                 String parentDir = GetParentDirectory(sysLocation);
-                DirectoryInfo root1 = new DirectoryInfo(parentDir);
-                IndexAllBottableFiles(root1, true);
+                DirectoryInfo windowsRoot = new DirectoryInfo(parentDir);
+                IndexAllBootableFiles(windowsRoot, true);
                 #endregion
 
                 MessageBox.Show("Indexing Done!", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -104,7 +104,7 @@ namespace To_Do_Enhanced
         /// </summary>
         /// <param name="root">The starting DirectoryInfo</param>
         /// <param name="topLevelOnly">Indexed All of current folders files, with no sub-folder indexing</param>
-        static void IndexAllBottableFiles(DirectoryInfo root, bool topLevelOnly)
+        static void IndexAllBootableFiles(DirectoryInfo root, bool topLevelOnly)
         {
             FileInfo[] files = null;
 
@@ -148,7 +148,7 @@ namespace To_Do_Enhanced
                     {
 
                         // Resursive call for each subdirectory.
-                        IndexAllBottableFiles(dirInfo, false);
+                        IndexAllBootableFiles(dirInfo, false);
                     }
                 }
             }

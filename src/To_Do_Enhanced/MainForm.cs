@@ -100,9 +100,8 @@ namespace To_Do_Enhanced
                 //failsafe to make sure we have value set to prevent file overwriting
                 uint index = 1;
 
-                string sMyPictures = String.Empty;//backslash needed for naming, so no default argument in GetFolderPath()
-
-                sMyPictures = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures) + @"\";
+                //backslash needed for naming, so no default argument in GetFolderPath()
+                string sMyPictures = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures) + @"\";
 
                 //if our default Screenshot.bmp exists already, then increment our value
                 sScreenshotFileName = "Screenshot" + index + ".bmp";
@@ -232,7 +231,7 @@ namespace To_Do_Enhanced
             Size = new Size(formWidth, formHeight);
             // An empty list is hidden, and OnLayout and OnPaint then leave it out of the window
             // shape and border.
-            listTasks.Visible = ((listTasks.Items.Count != 0) ? true : false);
+            listTasks.Visible = listTasks.Items.Count != 0;
             //We need to align them regardless if there is are listTasks
             //are visible or not because of any resizing that occurs
             switch ((CornerIndex)(Properties.Settings.Default.FormCornerIndex))
@@ -457,24 +456,23 @@ namespace To_Do_Enhanced
             //Switch: Top Left
             if (e.KeyCode.Equals(Keys.D1) && e.Control)
             {
-                // Corner indices 0 to 3 follow the order TopLeft, TopRight, BottomLeft,
-                // BottomRight, as ReShape casts them to CornerIndex.
-                Properties.Settings.Default.FormCornerIndex = 0;
+                // The corner is stored as its CornerIndex value, which ReShape casts back.
+                Properties.Settings.Default.FormCornerIndex = (ushort)CornerIndex.TopLeft;
                 ReShape();
             }//Switch: Top Right
             else if (e.KeyCode.Equals(Keys.D2) && e.Control)
             {
-                Properties.Settings.Default.FormCornerIndex = 1;
+                Properties.Settings.Default.FormCornerIndex = (ushort)CornerIndex.TopRight;
                 ReShape();
             }//Switch: Bottom Left
             else if (e.KeyCode.Equals(Keys.D3) && e.Control)
             {
-                Properties.Settings.Default.FormCornerIndex = 2;
+                Properties.Settings.Default.FormCornerIndex = (ushort)CornerIndex.BottomLeft;
                 ReShape();
             }//Switch: Bottom Right
             else if (e.KeyCode.Equals(Keys.D4) && e.Control)
             {
-                Properties.Settings.Default.FormCornerIndex = 3;
+                Properties.Settings.Default.FormCornerIndex = (ushort)CornerIndex.BottomRight;
                 ReShape();
             }
             #endregion // SwitchToDifferentMonitor
@@ -688,9 +686,9 @@ namespace To_Do_Enhanced
                 // was not brought into this class's namespace via "using"
                 System.Diagnostics.Process.Start(Properties.Resources.DocumentationName);
             }
-            catch (Exception exe)
+            catch (Exception exc)
             {
-                MessageBox.Show(exe.Message,
+                MessageBox.Show(exc.Message,
                     Application.ProductName,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Hand);
@@ -790,13 +788,11 @@ namespace To_Do_Enhanced
                 {
                     text.AppendLine(item);
                 }
-                string temp = text.ToString();
                 // The trailing line break is trimmed. Because TrimStart applies to the
                 // whole text, only the bullet at the very start is removed; bullets on later lines
                 // stay.
-                temp = temp.TrimEnd(new char[] { '\r', '\n' });
-                string format = temp.TrimStart(new char[] { _BULLET_CHAR });
-                Clipboard.SetText(format);
+                Clipboard.SetText(text.ToString().TrimEnd(new char[] { '\r', '\n' })
+                    .TrimStart(new char[] { _BULLET_CHAR }));
             }//copy items
         }
 
@@ -999,12 +995,12 @@ namespace To_Do_Enhanced
                 //if we want to uppercase the first letter for all added items
                 if (Properties.Settings.Default.CapFirstLetter && taskCommand.Length > 0)
                 {////add listitems to our listbox with the bullet point, and first letter uppercased. 
-                    string charToLower, subString;
-                    charToLower = charUsed + Char.ToUpper(taskCommand[0]);
+                    string charToUpper, subString;
+                    charToUpper = charUsed + Char.ToUpper(taskCommand[0]);
                     //the rest of the task stays as typed
                     subString = taskCommand.Substring(1);
                     //final command
-                    listTasks.Items.Add(charToLower + subString);
+                    listTasks.Items.Add(charToUpper + subString);
                 }//CON_ENA
                 //controls spaced by default
                 else
@@ -1045,7 +1041,7 @@ namespace To_Do_Enhanced
         private TorvaNix.Fade _fade;
         private int _ticksAfterResChange;
         private Pen _penBorder = new Pen(Properties.Settings.Default.BorderColor,
-            (float)Properties.Settings.Default.BorderThickness);
+            Properties.Settings.Default.BorderThickness);
         /// <summary>
         /// This starts at 1 rather than 0. If a MouseLeave comes before any MouseEnter, the first
         /// tick makes it 2, so no fade-out starts from that path.

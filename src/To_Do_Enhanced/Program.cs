@@ -17,8 +17,7 @@ namespace To_Do_Enhanced
             // created, which is why they come before the form is constructed.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // Blocks until MainForm closes; the two calls above must run before any window is
-            // created.
+            // Blocks until MainForm closes.
             Application.Run(new MainForm());
         }
     }

@@ -198,7 +198,7 @@ namespace To_Do_Enhanced.Tests
         {
             StringWriter writer = new StringWriter();
             typeof(FileIndexing).GetField("_TW", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, writer);
-            Call(typeof(FileIndexing), "IndexAllBottableFiles", new DirectoryInfo(root), topLevelOnly);
+            Call(typeof(FileIndexing), "IndexAllBootableFiles", new DirectoryInfo(root), topLevelOnly);
             return writer.ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
         }
