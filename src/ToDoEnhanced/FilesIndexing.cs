@@ -18,18 +18,18 @@ namespace ToDoEnhanced
                 // any earlier index.
                 _TW = new StreamWriter("BootIndex.DAT");
                 string pf = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-                DirectoryInfo DI = new DirectoryInfo(pf);
+                DirectoryInfo programFilesRoot = new DirectoryInfo(pf);
                 // Program files is walked recursively; the system and Windows folders below are
                 // read at the top level only.
-                IndexAllBottableFiles(DI, false);
+                IndexAllBootableFiles(programFilesRoot, false);
                 string sys32 = Environment.GetFolderPath(Environment.SpecialFolder.System);
-                DirectoryInfo DI2 = new DirectoryInfo(sys32);
-                IndexAllBottableFiles(DI2, true);
+                DirectoryInfo sysRoot = new DirectoryInfo(sys32);
+                IndexAllBootableFiles(sysRoot, true);
                 // Drops the last path segment and keeps a trailing backslash, e.g.
                 // "C:\Windows\System32" gives "C:\Windows\".
                 string winpath = GetParentDirectory(sys32);
-                DirectoryInfo DI3 = new DirectoryInfo(winpath);
-                IndexAllBottableFiles(DI3, true);
+                DirectoryInfo windowsRoot = new DirectoryInfo(winpath);
+                IndexAllBootableFiles(windowsRoot, true);
                 MessageBox.Show(ToDoEnhanced.Properties.Resources.IndexDone, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception ex)
@@ -46,18 +46,18 @@ namespace ToDoEnhanced
 
         private static string GetParentDirectory(string path)
         {
-            string[] strs = path.Split('\\');
-            List<string> vals = new List<string>(strs);
-            vals.RemoveAt(vals.Count - 1);
-            string rets = string.Empty;
-            foreach (string s in vals)
+            string[] parts = path.Split('\\');
+            List<string> actualParts = new List<string>(parts);
+            actualParts.RemoveAt(actualParts.Count - 1);
+            string returnString = string.Empty;
+            foreach (string s in actualParts)
             {
-                rets += s + "\\";
+                returnString += s + "\\";
             }
-            return rets;
+            return returnString;
         }
 
-        private static void IndexAllBottableFiles(DirectoryInfo root, bool topLevelOnly)
+        private static void IndexAllBootableFiles(DirectoryInfo root, bool topLevelOnly)
         {
             FileInfo[] files = null;
             // A folder whose files cannot be listed is skipped quietly, along with its subfolders.
@@ -68,13 +68,13 @@ namespace ToDoEnhanced
             catch { }
             if (files != null)
             {
-                foreach (FileInfo Current in files)
+                foreach (FileInfo fi in files)
                 {
                     // Lowercased so ".EXE" and ".Exe" also match.
-                    string ext = Current.Extension.ToLowerInvariant();
+                    string ext = fi.Extension.ToLowerInvariant();
                     if (ext == ".exe")
                     {
-                        _TW.WriteLine(Current.FullName);
+                        _TW.WriteLine(fi.FullName);
                     }
                 }
                 if (!topLevelOnly)
@@ -84,7 +84,7 @@ namespace ToDoEnhanced
                     DirectoryInfo[] directories = root.GetDirectories();
                     foreach (DirectoryInfo directory in directories)
                     {
-                        IndexAllBottableFiles(directory, false);
+                        IndexAllBootableFiles(directory, false);
                     }
                 }
             }

@@ -18,7 +18,7 @@ namespace ToDoEnhanced
     {
         #region Private Fields
 
-        private Pen            _penBorder = new Pen(Properties.Settings.Default.BorderColor, (float)Properties.Settings.Default.BorderThickness);
+        private Pen            _penBorder = new Pen(Properties.Settings.Default.BorderColor, Properties.Settings.Default.BorderThickness);
         private SettingsManager _settingsManager;
         private Fade           _fade;
         private uint           _inactiveTimeElapsed = 1;
@@ -170,8 +170,8 @@ namespace ToDoEnhanced
 
         private static void TakeScreenshot()
         {
-            Bitmap bitmap1 = null;
-            String bitmap2Name = String.Empty;
+            Bitmap screenshot = null;
+            String screenshotName = String.Empty;
             Graphics g = null;
             try
             {
@@ -181,25 +181,24 @@ namespace ToDoEnhanced
 
                 // Only the primary screen is captured, even when the form is docked on another
                 // monitor.
-                bitmap1    = new Bitmap(size.Width, size.Height);
-                g          = Graphics.FromImage(bitmap1);
+                screenshot = new Bitmap(size.Width, size.Height);
+                g          = Graphics.FromImage(screenshot);
 
                 g.CopyFromScreen(Point.Empty, Point.Empty, size);
 
                 // Saving it to a file...
 
                 uint   i = 1;
-                String DesktopDirectory = String.Empty;
-                DesktopDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\";
+                String DesktopDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\";
 
                 // The first name tried is "Screenshot1.png". Because i is post-incremented, the
                 // loop tries 1 again and then 2, 3 and so on. It stops at the first name that does
                 // not exist, so existing files are never overwritten.
-                bitmap2Name = "Screenshot" + i + ".png";
+                screenshotName = "Screenshot" + i + ".png";
 
-                while (File.Exists(DesktopDirectory + bitmap2Name))
+                while (File.Exists(DesktopDirectory + screenshotName))
                 {
-                    bitmap2Name = "Screenshot" + i++ + ".png";
+                    screenshotName = "Screenshot" + i++ + ".png";
                 }
 
                 SoundPlayer soundPlayer = new SoundPlayer(Properties.Resources.Click);
@@ -207,7 +206,7 @@ namespace ToDoEnhanced
                 // The click sound plays asynchronously. The 200 ms pause gives it time to start
                 // before the save blocks the thread.
                 Thread.Sleep(200);
-                bitmap1.Save(DesktopDirectory + bitmap2Name, System.Drawing.Imaging.ImageFormat.Png);
+                screenshot.Save(DesktopDirectory + screenshotName, System.Drawing.Imaging.ImageFormat.Png);
             }
             catch
             {
@@ -218,15 +217,15 @@ namespace ToDoEnhanced
                 {
                     // A relative path is resolved against the current working directory. The name
                     // given here has "Screenshot " in front of a name that already starts with
-                    // "Screenshot". If the capture itself failed, bitmap1 may be null, and the
+                    // "Screenshot". If the capture itself failed, screenshot may be null, and the
                     // resulting exception is shown to the user.
-                    bitmap1.Save("Screenshot " + bitmap2Name, System.Drawing.Imaging.ImageFormat.Png);
+                    screenshot.Save("Screenshot " + screenshotName, System.Drawing.Imaging.ImageFormat.Png);
                 }
                 catch (Exception ex) { ex.ShowMessage(); }
             }
             finally
             {
-                if (bitmap1 != null) bitmap1.Dispose();
+                if (screenshot != null) screenshot.Dispose();
                 if (g != null) g.Dispose();
             }
         }
